@@ -97,7 +97,7 @@ namespace bravaTix
             _server.Start();
             _serverIsRunning = _server.IsRunning;
 
-            _broadcast = new IPEndPoint(IPAddress.Broadcast, _remotePort);
+            _broadcast = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.BroadcastAddress), _remotePort);
 
             RefreshLocalIPAddress();
 

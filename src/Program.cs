@@ -18,7 +18,9 @@ namespace bravaTix
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.Run(new FrmMain());
+                FrmLogin login = new FrmLogin();
+                if (login.ShowDialog() == DialogResult.OK)
+                    Application.Run(new FrmMain());
             }else
             {
                 NativeMethods.HandleRunningInstance(instance);
