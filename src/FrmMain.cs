@@ -177,6 +177,10 @@ namespace bravaTix
                 if (address.AddressFamily == AddressFamily.InterNetwork)
                     cbx_currentIpA.Items.Add(address.ToString());
             }
+            // The server binds every address, so replies sent to loopback reach it too; the host
+            // name lookup leaves loopback out.
+            if (!cbx_currentIpA.Items.Contains(IPAddress.Loopback.ToString()))
+                cbx_currentIpA.Items.Add(IPAddress.Loopback.ToString());
             if (cbx_currentIpA.Items.Count > 0)
                 cbx_currentIpA.SelectedIndex = 0;
         }

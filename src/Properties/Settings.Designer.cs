@@ -15,17 +15,13 @@ namespace bravaTix.Properties
         }
 
         // 搜索网关时的广播地址
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("255.255.255.255")]
         public string BroadcastAddress
         {
             get
             {
                 return ((string)(this["BroadcastAddress"]));
-            }
-            set
-            {
-                this["BroadcastAddress"] = value;
             }
         }
     }
