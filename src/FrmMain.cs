@@ -918,14 +918,14 @@ namespace bravaTix
                 return;
 
 
+            // The search state is set before sending: the socket thread may read a reply before
+            // this handler goes on.
+            flag_gatewaySearching = true;
+            tmr_st_startSearchGateway = -1;
+            Dgv_OnlineGwy.Rows.Clear();
+            _gateway.Clear();
             if (SendOrderData("gateway_search", null, _broadcast))
-            {
                 lbl_operState.Text = "提示：搜索在线网关";
-                flag_gatewaySearching = true;
-                tmr_st_startSearchGateway = -1;
-                Dgv_OnlineGwy.Rows.Clear();
-                _gateway.Clear();
-            }
             currentSendOrder = "B0";
         }
 
@@ -984,12 +984,13 @@ namespace bravaTix
             if (_remote == null)
                 _remote = new IPEndPoint(IPAddress.Parse(Lbl_CurrentGwyIp.Text), _remotePort);
 
+            // Set before sending, as the reply is read on the socket thread.
+            flag_updataZigbeeList = true;
             if (SendOrderData("getZigbeeList", null, _remote))
             {
                 Dgv_TerminalUnit.Rows.Clear();
                 Lbl_TerminalNu.Text = "0/0";
                 _zdm = null;//用发送的命令代表命令的参考标志，后续全部要用到，所以无论是什么情况下获取列表需要重新跟新这个参数
-                flag_updataZigbeeList = true;
                 lbl_operState.Text = "提示：获取设备列表";
             }
         }
@@ -1369,6 +1370,13 @@ namespace bravaTix
         {   //以及选择变化时，门禁通道参数面板
             if (Dgv_TerminalPara.SelectedRows.Count < 1)
                 return;
+            // Mono selects a row while adding it, before its values are set: it is handled again
+            // once they are.
+            if (Dgv_TerminalPara.SelectedRows[0].Cells[2].Value == null)
+            {
+                BeginInvoke(new EventHandler(Dgv_TerminalPara_SelectionChanged), sender, e);
+                return;
+            }
             string terminal = Lbl_tp_Type.Text;
             int nur = System.Convert.ToInt32(Dgv_TerminalPara.SelectedRows[0].Cells[0].Value);
             string naemStr = Dgv_TerminalPara.SelectedRows[0].Cells[1].Value.ToString();
@@ -1511,6 +1519,7 @@ namespace bravaTix
 
                     // AE routes the reply to a list rebuild. The grid is cleared now, so stale
                     // rows cannot be selected meanwhile.
+                    flag_updataZigbeeList = true;
                     if (SendOrderData("zbe_add", para, _remote))
                     {
                         lbl_operState.Text = "提示：添加 " + tbx_zu_add.Text + " 终端设备";
@@ -1518,7 +1527,6 @@ namespace bravaTix
                         Lbl_TerminalNu.Text = "0/0";
                         _zdm = null;
                         currentSendOrder = "AE";
-                        flag_updataZigbeeList = true;
                         currentDgvZigbeeParaIndex = 0;
                     }
                 }
@@ -1536,6 +1544,7 @@ namespace bravaTix
             {
                 string[] para = { delStr, "" };
 
+                flag_updataZigbeeList = true;
                 if (SendOrderData("zbe_del", para, _remote))
                 {
                     Dgv_TerminalUnit.Rows.Clear();
@@ -1543,7 +1552,6 @@ namespace bravaTix
                     _zdm = null;
                     lbl_operState.Text = "提示：删除 " + delStr + " 终端设备";
                     currentSendOrder = "AE";
-                    flag_updataZigbeeList = true;
                     currentDgvZigbeeParaIndex = 0;
                 }
             }
@@ -1557,6 +1565,7 @@ namespace bravaTix
             {
                 // Address 255 is passed for clear-all.
                 string[] para = { "255", "" };
+                flag_updataZigbeeList = true;
                 if (SendOrderData("zbe_clear", para, _remote))
                 {
                     Dgv_TerminalUnit.Rows.Clear();
@@ -1564,7 +1573,6 @@ namespace bravaTix
                     _zdm = null;
                     lbl_operState.Text = "提示：清空所有入网终端设备";
                     currentSendOrder = "AE";
-                    flag_updataZigbeeList = true;
                     currentDgvZigbeeParaIndex = 0;
                 }
             }

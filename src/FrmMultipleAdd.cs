@@ -53,8 +53,12 @@ namespace bravaTix
                 else if (!isChecked && gv_used[i] == 1) para[i] = "2";
                 if (para[i] != "0") changed = true;
             }
-            if (changed && fmn.SendOrderData("zbe_multi", para, null))
+            // The list update is switched on before sending, as the reply may come at once.
+            if (changed)
+            {
                 fmn.SetAutoUpateDgvZigbeeList(true);
+                fmn.SendOrderData("zbe_multi", para, null);
+            }
             this.Close();
         }
 

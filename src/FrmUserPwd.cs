@@ -90,6 +90,13 @@ namespace bravaTix
         private void dgv_list_SelectionChanged(object sender, EventArgs e)
         {
             if (dgv_list.SelectedRows.Count < 1) return;
+            // Mono selects a row while adding it, before its value is set: it is handled again
+            // once it is.
+            if (dgv_list.SelectedRows[0].Cells[0].Value == null)
+            {
+                BeginInvoke(new EventHandler(dgv_list_SelectionChanged), sender, e);
+                return;
+            }
             
             selectedUser = dgv_list.SelectedRows[0].Cells[0].Value.ToString();
             lbl_paraMsg.Text = selectedUser;

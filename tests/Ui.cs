@@ -15,6 +15,7 @@ namespace bravaTix.Tests
     public class App : IDisposable
     {
         public static FrmMain Main;
+        public static System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
         public GatewayStub.GatewayStub Stub = new GatewayStub.GatewayStub();
 
         public App()
@@ -22,15 +23,15 @@ namespace bravaTix.Tests
             DataConvertAndVerify dcv = new DataConvertAndVerify();
             if (System.IO.File.Exists(dcv.CipherFileName))
                 System.IO.File.Delete(dcv.CipherFileName);
-            object settings = Type.GetType("bravaTix.Properties.Settings, bravaTix").GetProperty("Default").GetValue(null);
-            ((System.Configuration.SettingsBase)settings)["BroadcastAddress"] = "127.0.0.1";
+            Properties.Settings.Default["BroadcastAddress"] = "127.0.0.1";
             Stub.Start();
-            Thread program = new Thread(() => typeof(FrmMain).Assembly.GetType("bravaTix.Program")
-                .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+            Thread program = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
             program.SetApartmentState(ApartmentState.STA);
             program.IsBackground = true;
             program.Start();
             FrmLogin login = Ui.WaitForm<FrmLogin>();
+            Ui.WaitFor(() => Ui.Field<string[]>(login, "upList") != null);
             Ui.On(login, () =>
             {
                 Ui.Field<TextBox>(login, "tbx_user").Text = "admin";
@@ -39,6 +40,33 @@ namespace bravaTix.Tests
             });
             Main = Ui.WaitForm<FrmMain>();
             Ui.WaitFor(() => Ui.Field<Button>(Main, "btn_userPwd").Text == "admin");
+        }
+
+        //重启替身网关，恢复其初始的设备、场景和联动
+        public void RestartStub()
+        {
+            Stub.Dispose();
+            Stub = new GatewayStub.GatewayStub();
+            Stub.Start();
+        }
+
+        //搜索网关，选中 ip 的网关并获取其终端列表
+        public void OpenGateway(string ip = "127.0.0.2")
+        {
+            DataGridView gw = Ui.Field<DataGridView>(Main, "Dgv_OnlineGwy");
+            Func<DataGridViewRow> row = () => gw.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[2].Value == ip);
+            Ui.Click(Main, "Btn_SearchGateway");
+            Ui.WaitFor(() => row() != null);
+            Ui.Do(() => { gw.ClearSelection(); row().Selected = true; });
+            Ui.Click(Main, "Btn_GetTerminalList");
+            Ui.WaitFor(() => Ui.Field<Label>(Main, "lbl_operState").Text == "提示：更新终端列表成功");
+        }
+
+        //选中地址为 address 的终端
+        public void SelectDevice(int address)
+        {
+            DataGridView dgv = Ui.Field<DataGridView>(Main, "Dgv_TerminalUnit");
+            Ui.Do(() => dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == address.ToString()).Selected = true);
         }
 
         public void Dispose()
@@ -121,6 +149,13 @@ namespace bravaTix.Tests
             return form;
         }
 
+        //等模态窗体关闭后释放它：Mono 不释放的窗体在进程退出时终结会出错
+        public static void Close(Form form)
+        {
+            WaitFor(() => !form.Visible);
+            Do(() => form.Dispose());
+        }
+
         //回答消息框：点击结果为 result 的按钮，返回消息框的文字
         public static string Answer(DialogResult result)
         {
@@ -132,6 +167,7 @@ namespace bravaTix.Tests
                 text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + box.Text;
                 box.DialogResult = result;
             });
+            Close(box);
             return text;
         }
     }
