@@ -47,9 +47,10 @@ namespace bravaTix
                     isError = true;
                 if (isError)
                 {
+                    // Not disposed here: a modal form disposed before it closes never ends
+                    // Mono's dialog loop.
                     dcav.SaveUserNameToTempFile(tbx_user.Text);
                     DialogResult = DialogResult.OK;
-                    Dispose();
                     Close();
                 }
             }
@@ -96,7 +97,6 @@ namespace bravaTix
                 {
                     dcav.SaveUserNameToTempFile("admin");
                     DialogResult = DialogResult.OK;
-                    Dispose();
                     Close();
                 }
             }

@@ -26,7 +26,7 @@ namespace bravaTix.Tests
             Properties.Settings.Default["BroadcastAddress"] = "127.0.0.1";
             Stub.Start();
             Application.ThreadException += (s, e) => Errors.Add(e.Exception);
-            Thread program = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            Thread program = new Thread(() => { try { typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); } catch (Exception e) { Errors.Add(e); } });
             program.SetApartmentState(ApartmentState.STA);
             program.IsBackground = true;
             program.Start();
@@ -38,7 +38,7 @@ namespace bravaTix.Tests
                 Ui.Field<TextBox>(login, "tbx_password").Text = dcv.InitialPassword;
                 Ui.Field<Button>(login, "btn_enter").PerformClick();
             });
-            Main = Ui.WaitForm<FrmMain>();
+            try { Main = Ui.WaitForm<FrmMain>(); } catch (Exception) { throw new Exception(string.Join("\n", Errors) + " forms: " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible + f.IsHandleCreated)) + " login " + login.DialogResult + login.IsDisposed); }
             Ui.WaitFor(() => Ui.Field<Button>(Main, "btn_userPwd").Text == "admin");
         }
 
@@ -164,7 +164,8 @@ namespace bravaTix.Tests
             string text = null;
             Do(() =>
             {
-                text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + box.Text;
+                text = string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
                 box.DialogResult = result;
             });
             Close(box);
