@@ -50,14 +50,20 @@ namespace bravaTix.Tests
             Stub.Start();
         }
 
-        //搜索网关，选中 ip 的网关并获取其终端列表
-        public void OpenGateway(string ip = "127.0.0.2")
+        //搜索网关并选中 ip 的网关
+        public void SelectGateway(string ip)
         {
             DataGridView gw = Ui.Field<DataGridView>(Main, "Dgv_OnlineGwy");
             Func<DataGridViewRow> row = () => gw.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[2].Value == ip);
             Ui.Click(Main, "Btn_SearchGateway");
             Ui.WaitFor(() => row() != null);
             Ui.Do(() => { gw.ClearSelection(); row().Selected = true; });
+        }
+
+        //获取 网关一 的终端列表
+        public void OpenGateway()
+        {
+            SelectGateway("127.0.0.2");
             Ui.Click(Main, "Btn_GetTerminalList");
             Ui.WaitFor(() => Ui.Field<Label>(Main, "lbl_operState").Text == "提示：更新终端列表成功");
         }
@@ -66,7 +72,11 @@ namespace bravaTix.Tests
         public void SelectDevice(int address)
         {
             DataGridView dgv = Ui.Field<DataGridView>(Main, "Dgv_TerminalUnit");
-            Ui.Do(() => dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == address.ToString()).Selected = true);
+            Ui.Do(() =>
+            {
+                dgv.ClearSelection();
+                dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == address.ToString()).Selected = true;
+            });
         }
 
         public void Dispose()
