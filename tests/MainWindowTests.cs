@@ -30,7 +30,7 @@ namespace bravaTix.Tests
         public void SearchListsEveryGateway()
         {
             app.RestartStub();
-            Ui.Click(main, "Btn_SearchGateway");
+            app.Search();
             Ui.WaitFor(() => Ui.Field<DataGridView>(main, "Dgv_OnlineGwy").RowCount == 2);
             Assert.Equal(new[] { "网关一", "网关二" }, Column("Dgv_OnlineGwy", 1).OrderBy(n => n));
             Assert.Contains("02:00:00:00:00:01", Column("Dgv_OnlineGwy", 3));
@@ -90,7 +90,7 @@ namespace bravaTix.Tests
         public void MissedHeartbeatsTurnRowsOfflineAndAHeartbeatBringsThemBack()
         {
             app.RestartStub();
-            Ui.Click(main, "Btn_SearchGateway");
+            app.Search();
             Ui.WaitFor(() => Column("Dgv_OnlineGwy", 2).Contains("127.0.0.2"));
             // Six checks of 8 ticks each pass with no heartbeat handled in between.
             Ui.Do(() => { for (int i = 0; i < 48; i++) Ui.Call(main, "Tmr_state_Tick", null, System.EventArgs.Empty); });

@@ -15,7 +15,6 @@ namespace bravaTix.Tests
     public class App : IDisposable
     {
         public static FrmMain Main;
-        public static System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
         public GatewayStub.GatewayStub Stub = new GatewayStub.GatewayStub();
 
         public App()
@@ -25,8 +24,7 @@ namespace bravaTix.Tests
                 System.IO.File.Delete(dcv.CipherFileName);
             Properties.Settings.Default["BroadcastAddress"] = "127.0.0.1";
             Stub.Start();
-            Application.ThreadException += (s, e) => Errors.Add(e.Exception);
-            Thread program = new Thread(() => { try { typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); } catch (Exception e) { Errors.Add(e); } });
+            Thread program = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
             program.SetApartmentState(ApartmentState.STA);
             program.IsBackground = true;
             program.Start();
@@ -38,7 +36,7 @@ namespace bravaTix.Tests
                 Ui.Field<TextBox>(login, "tbx_password").Text = dcv.InitialPassword;
                 Ui.Field<Button>(login, "btn_enter").PerformClick();
             });
-            try { Main = Ui.WaitForm<FrmMain>(); } catch (Exception) { throw new Exception(string.Join("\n", Errors) + " forms: " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible + f.IsHandleCreated)) + " login " + login.DialogResult + login.IsDisposed); }
+            Main = Ui.WaitForm<FrmMain>();
             Ui.WaitFor(() => Ui.Field<Button>(Main, "btn_userPwd").Text == "admin");
         }
 
@@ -50,12 +48,19 @@ namespace bravaTix.Tests
             Stub.Start();
         }
 
+        //搜索网关（等上一次搜索结束，否则按钮不响应）
+        public void Search()
+        {
+            Ui.WaitFor(() => !Ui.Field<bool>(Main, "flag_gatewaySearching"));
+            Ui.Click(Main, "Btn_SearchGateway");
+        }
+
         //搜索网关并选中 ip 的网关
         public void SelectGateway(string ip)
         {
             DataGridView gw = Ui.Field<DataGridView>(Main, "Dgv_OnlineGwy");
             Func<DataGridViewRow> row = () => gw.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[2].Value == ip);
-            Ui.Click(Main, "Btn_SearchGateway");
+            Search();
             Ui.WaitFor(() => row() != null);
             Ui.Do(() => { gw.ClearSelection(); row().Selected = true; });
         }
