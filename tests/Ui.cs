@@ -61,7 +61,8 @@ namespace bravaTix.Tests
             DataGridView gw = Ui.Field<DataGridView>(Main, "Dgv_OnlineGwy");
             Func<DataGridViewRow> row = () => gw.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[2].Value == ip);
             Search();
-            Ui.WaitFor(() => row() != null);
+            // A later reply clears the selection: every gateway answers first.
+            Ui.WaitFor(() => gw.RowCount == Stub.Gateways.Count && row() != null);
             Ui.Do(() => { gw.ClearSelection(); row().Selected = true; });
         }
 
