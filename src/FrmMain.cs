@@ -677,10 +677,9 @@ namespace bravaTix
                 // one from the terminal grid.
                 if (Dgv_OnlineGwy.RowCount % 2 == 0)
                     Dgv_OnlineGwy.Rows[Dgv_OnlineGwy.RowCount - 1].DefaultCellStyle.BackColor = clr_dgvRows;
+                Dgv_OnlineGwy.ClearSelection();
                 if (idn == 1 && delRowIp != "")
-                    Dgv_OnlineGwy.Rows[Dgv_OnlineGwy.RowCount - 1].Cells[0].Selected = true;
-                else
-                    Dgv_OnlineGwy.ClearSelection();
+                    Dgv_OnlineGwy.Rows[Dgv_OnlineGwy.RowCount - 1].Selected = true;
 
                 Lbl_OnlineNu.Text = Dgv_OnlineGwy.RowCount.ToString();
             });
@@ -858,7 +857,8 @@ namespace bravaTix
                     // Reselects the current gateway if it answered the search. If it did not, it
                     // is shown offline and _remote is dropped.
                     if (r.Cells[2].Value.ToString() == Lbl_CurrentGwyIp.Text){
-                        r.Cells[0].Selected = true;
+                        Dgv_OnlineGwy.ClearSelection();
+                        r.Selected = true;
                         isHaveEquaIp = true;
                         break;
                     }                   
@@ -1233,7 +1233,8 @@ namespace bravaTix
                     if (currentDgvZigbeeParaIndex != 0
                         && currentDgvZigbeeParaIndex <= Dgv_TerminalPara.RowCount)
                     {   //非0，表示更新数据用选择通道
-                        Dgv_TerminalPara.Rows[currentDgvZigbeeParaIndex - 1].Cells[0].Selected = true;
+                        Dgv_TerminalPara.ClearSelection();
+                        Dgv_TerminalPara.Rows[currentDgvZigbeeParaIndex - 1].Selected = true;
                     }
                 }
                 else

@@ -139,9 +139,10 @@ namespace bravaTix
                             sceneLinkValue = i;
                     }
 
+                    dgv_list.ClearSelection();
                     // Guards an empty reply: with dataNumber 0 there is no row 0 to select.
                     if (dgv_list.RowCount > sceneLinkValue)
-                        dgv_list.Rows[sceneLinkValue].Cells[0].Selected = true;
+                        dgv_list.Rows[sceneLinkValue].Selected = true;
                 }
                 if (l == 4)
                 {

@@ -30,12 +30,17 @@ namespace bravaTix.Tests
         public void SearchListsEveryGateway()
         {
             app.RestartStub();
+            app.OpenGateway();
             app.Search();
             Ui.WaitFor(() => Ui.Field<DataGridView>(main, "Dgv_OnlineGwy").RowCount == 2);
             Assert.Equal(new[] { "网关一", "网关二" }, Column("Dgv_OnlineGwy", 1).OrderBy(n => n));
             Assert.Contains("02:00:00:00:00:01", Column("Dgv_OnlineGwy", 3));
             Assert.Contains("127.0.0.9", Column("Dgv_OnlineGwy", 4));
             Assert.Equal("2", Text("Lbl_OnlineNu"));
+            // The end of the search selects the current gateway again, so the list is fetched.
+            Ui.WaitFor(() => !Ui.Field<bool>(main, "flag_gatewaySearching"));
+            Ui.Post(() => Ui.Field<Button>(main, "Btn_GetTerminalList").PerformClick());
+            Ui.WaitFor(() => Text("lbl_operState") == "提示：更新终端列表成功");
         }
 
         [Fact]
@@ -132,6 +137,9 @@ namespace bravaTix.Tests
             Assert.Equal(new[] { "127.0.0.2", "127.0.0.4" }, Column("Dgv_OnlineGwy", 2).OrderBy(ip => ip));
             int row = System.Array.IndexOf(Column("Dgv_OnlineGwy", 2), "127.0.0.4");
             Assert.Equal(new[] { "二楼网关", mac, "127.0.0.1" }, new[] { Column("Dgv_OnlineGwy", 1)[row], Column("Dgv_OnlineGwy", 3)[row], Column("Dgv_OnlineGwy", 4)[row] });
+            // The replaced row is the selected one.
+            Ui.Post(() => Ui.Field<Button>(main, "Btn_GetTerminalList").PerformClick());
+            Ui.WaitFor(() => Text("Lbl_CurrentGwyIp") == "127.0.0.4");
         }
 
         [Fact]
@@ -262,12 +270,14 @@ namespace bravaTix.Tests
             app.OpenGateway();
             GatewayStub.SimGateway gateway = app.Stub.Gateways[0];
             app.SelectDevice(2);
-            SelectChannel(1);
+            SelectChannel(4);
             Ui.Do(() => Ui.Field<ComboBox>(main, "cbx_cp_keyboardType").SelectedIndex = 1);
             SetText("tbx_cp_channelValue1", "9");
             Ui.Click(main, "btn_cp_setChannel");
-            Ui.WaitFor(() => Text("lbl_operState") == "提示：更新终端列表成功" && Column("Dgv_TerminalPara", 2)[0] == "9");
-            Assert.Equal("场景按键", Column("Dgv_TerminalPara", 1)[0]);
+            Ui.WaitFor(() => Text("lbl_operState") == "提示：更新终端列表成功" && Column("Dgv_TerminalPara", 2)[3] == "9");
+            Assert.Equal("场景按键", Column("Dgv_TerminalPara", 1)[3]);
+            // The refresh selects the channel that was set again.
+            Assert.Equal("4", Text("lbl_cp_channelNur"));
 
             app.SelectDevice(3);
             SelectChannel(1);

@@ -65,6 +65,9 @@ namespace bravaTix.Tests
             Type("tbx_scenelink", "5");
             Click("btn_addSceneLink");
             Ui.WaitFor(() => List().SequenceEqual(new[] { "1", "2", "5" }));
+            // The added scene is the selected one.
+            Click("btn_getContent");
+            Assert.Equal("5", Ui.Get(() => Ui.Field<Label>(dlg, "lbl_currentNur").Text));
 
             Select("dgv_list", 0);
             Click("btn_getContent");
