@@ -923,6 +923,7 @@ namespace bravaTix
             flag_gatewaySearching = true;
             tmr_st_startSearchGateway = -1;
             Dgv_OnlineGwy.Rows.Clear();
+            Lbl_OnlineNu.Text = "0";
             _gateway.Clear();
             if (SendOrderData("gateway_search", null, _broadcast))
                 lbl_operState.Text = "提示：搜索在线网关";

@@ -41,6 +41,10 @@ namespace bravaTix.Tests
             Ui.WaitFor(() => !Ui.Field<bool>(main, "flag_gatewaySearching"));
             Ui.Post(() => Ui.Field<Button>(main, "Btn_GetTerminalList").PerformClick());
             Ui.WaitFor(() => Text("lbl_operState") == "提示：更新终端列表成功");
+
+            app.Stub.Dispose();
+            app.Search();
+            Ui.WaitFor(() => Text("Lbl_OnlineNu") == "0");
         }
 
         [Fact]
