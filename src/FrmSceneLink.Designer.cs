@@ -373,7 +373,7 @@ namespace bravaTix
             this.lbl_check.ForeColor = System.Drawing.Color.Red;
             this.lbl_check.Location = new System.Drawing.Point(163, 60);
             this.lbl_check.Name = "lbl_check";
-            this.lbl_check.Size = new System.Drawing.Size(119, 12);
+            this.lbl_check.Size = new System.Drawing.Size(119, 16);
             this.lbl_check.TabIndex = 19;
             this.lbl_check.Text = " - 未接受到数据！ -";
             this.lbl_check.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -383,7 +383,7 @@ namespace bravaTix
             this.lbl_ac_check.ForeColor = System.Drawing.Color.Red;
             this.lbl_ac_check.Location = new System.Drawing.Point(586, 60);
             this.lbl_ac_check.Name = "lbl_ac_check";
-            this.lbl_ac_check.Size = new System.Drawing.Size(119, 12);
+            this.lbl_ac_check.Size = new System.Drawing.Size(119, 16);
             this.lbl_ac_check.TabIndex = 20;
             this.lbl_ac_check.Text = " - 未接受到数据！ -";
             this.lbl_ac_check.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
