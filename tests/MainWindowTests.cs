@@ -331,7 +331,8 @@ namespace bravaTix.Tests
             });
             Assert.Equal("41 42 D6 D0", Ui.Get(() => Ui.Field<TextBox>(dlg, "tbx_data").Text));
             Ui.Click(dlg, "btn_send");
-            Ui.WaitFor(() => app.Stub.Gateways[0].Saved485.ContainsKey("1/2"));
+            // The stand-in saves before it replies; its dictionary is not read while it writes.
+            Ui.WaitFor(() => Ui.Field<Label>(dlg, "lbl_tt_state").Visible);
             Assert.Equal(new byte[] { 0x41, 0x42, 0xD6, 0xD0 }, app.Stub.Gateways[0].Saved485["1/2"]);
             Ui.Do(() => Ui.Field<CheckBox>(dlg, "ckx_hex").Checked = false);
             Assert.Equal("AB中", Ui.Get(() => Ui.Field<TextBox>(dlg, "tbx_data").Text));
