@@ -570,16 +570,16 @@ namespace bravaTix
         //更新界面的 Dgv_Zigbee设备列表
         private void UpdateDgvZigbeeList()
         {
-            // The copy is refilled and sorted on the socket thread before the grid is rebuilt
-            // through BeginInvoke.
-            _zigbeeDeceive.Clear();
+            // A new copy is filled and sorted on the socket thread; it takes the place of
+            // _zigbeeDeceive on the UI thread, where the grid is rebuilt through BeginInvoke.
+            List<ZigbeeDeceiveMsg> zigbeeDeceive = new List<ZigbeeDeceiveMsg>();
             foreach (ZigbeeDeceiveMsg li in _gph.zigbeeDeceiveList)
             {   //不能直接把获取设备列表添加到 _zigbeeDeceive.add（ _gph.zigbeeDeceiveList ）
-                _zigbeeDeceive.Add(li);
+                zigbeeDeceive.Add(li);
             }
             // The order comes from ZigbeeDeceiveMsg's own comparison, and row index i matches
             // _zigbeeDeceive[i].
-            _zigbeeDeceive.Sort();
+            zigbeeDeceive.Sort();
 
             int index = 0;
             int onlineCount = 0;
@@ -587,6 +587,7 @@ namespace bravaTix
 
             this.BeginInvoke((MethodInvoker)delegate ()
             {
+                _zigbeeDeceive = zigbeeDeceive;
                 Dgv_TerminalUnit.Rows.Clear();
 
                 foreach (ZigbeeDeceiveMsg li in _zigbeeDeceive)

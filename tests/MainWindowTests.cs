@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +60,20 @@ namespace bravaTix.Tests
             Assert.Equal("按键面板", Text("Lbl_tp_Type"));
             Assert.Equal(new[] { "普通按键", "场景按键", "双场景按键", "联动按键", "按键 1 的灯" }, Column("Dgv_TerminalPara", 1).Take(5));
             Assert.Equal("[5,6] 7", Column("Dgv_TerminalPara", 2)[2]);
+
+            // A list reply read on the socket thread leaves the list that the shown rows read as
+            // it is until the rows are rebuilt.
+            Ui.Do(() =>
+            {
+                IEnumerator<ZigbeeDeceiveMsg> shown = Ui.Field<List<ZigbeeDeceiveMsg>>(main, "_zigbeeDeceive").GetEnumerator();
+                shown.MoveNext();
+                Ui.Field<Button>(main, "Btn_GetTerminalList").PerformClick();
+                for (int i = 0; i < 50 && Ui.Field<bool>(main, "flag_updataZigbeeList"); i++)
+                    Thread.Sleep(100);
+                shown.MoveNext();
+            });
+            Ui.WaitFor(() => Text("lbl_operState") == "提示：更新终端列表成功");
+            Assert.Equal("11/12", Text("Lbl_TerminalNu"));
         }
 
         [Fact]
