@@ -209,9 +209,11 @@ namespace bravaTix
             BlockStr = "";
             for (int i = 1; i < 6 + 1; i++) 
             {
-                // Random.Next's upper bound is exclusive, so each octet falls in 1..253: 0x00,
-                // 0xFE and 0xFF never appear. Example: 5 becomes "05" and 200 becomes "C8".
+                // Random.Next's upper bound is exclusive, so each octet falls in 1..253: 0xFE and
+                // 0xFF never appear, nor 0x00 except as the first octet, whose lowest bit (the
+                // multicast bit) is cleared. Example: 5 becomes "05" and 200 becomes "C8".
                 BlockInt = rand.Next(1, 254);
+                if (i == 1) BlockInt &= 0xFE;
 
                 // Values below 16 give only one hex digit, so a leading zero keeps every octet two
                 // characters wide and the result always 17 characters long.

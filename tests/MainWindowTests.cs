@@ -140,6 +140,13 @@ namespace bravaTix.Tests
                 Ui.Field<Button>(dlg, "btn_ok").PerformClick();
             });
             Assert.Equal("IP地址 输入格式不正确！", Ui.Get(() => Ui.Field<Label>(dlg, "lbl_errorMsg").Text));
+            // A random MAC is a unicast one: its first octet is even.
+            for (int i = 0; i < 20; i++)
+            {
+                Ui.Click(dlg, "btn_randomMAC");
+                Assert.Equal(0, System.Convert.ToByte(Ui.Get(() => Ui.Field<TextBox>(dlg, "tbx_mac").Text).Substring(0, 2), 16) % 2);
+                Thread.Sleep(20);
+            }
             Ui.Do(() =>
             {
                 Ui.Field<TextBox>(dlg, "tbx_ip").Text = "127.0.0.4";
