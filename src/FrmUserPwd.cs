@@ -181,6 +181,11 @@ namespace bravaTix
         /// </summary>
         private void btn_modifyPara_Click(object sender, EventArgs e)
         {
+            if (userList == null)
+            {
+                MessageBox.Show("读取账号文件失败！");
+                return;
+            }
             if (opState == "new")
             {
                 // Names are limited to letters, digits and underscore, as checked by
@@ -265,6 +270,7 @@ namespace bravaTix
                     btn_modifyPara.Enabled = false;
                     MessageBox.Show("账号: " + lbl_paraMsg.Text + "  密码已修改成功！");
                     ClearTextBoxText();
+                    GetUserListToDgvRows();
                 }
                 return;
             }

@@ -95,22 +95,35 @@ namespace bravaTix.Tests
             Enter(login, "bob", "pw2");
             Ui.WaitFor(() => result == DialogResult.OK);
 
+            // Once admin's password is changed, the new one is asked for and the old one refused.
+            Operate(dlg, "admin", "btn_mod", dcv.InitialPassword, "pw9", "pw9");
+            Ui.Answer(DialogResult.OK);
             Operate(dlg, null, "btn_autoLogin", dcv.InitialPassword);
+            Assert.Contains("admin 的密码不正确", Ui.Answer(DialogResult.OK));
+            Operate(dlg, null, "btn_autoLogin", "pw9");
             Ui.Answer(DialogResult.OK);
             Assert.Equal("账号自动登录 已开启", Ui.Get(() => Ui.Field<Button>(dlg, "btn_autoLogin").Text));
             result = null;
             Ui.Post(() => result = new FrmLogin().ShowDialog());
             Ui.WaitFor(() => result == DialogResult.OK);
-            Operate(dlg, null, "btn_autoLogin", dcv.InitialPassword);
+            Operate(dlg, null, "btn_autoLogin", "pw9");
             Ui.Answer(DialogResult.OK);
             Assert.Equal("账号自动登录 已关闭", Ui.Get(() => Ui.Field<Button>(dlg, "btn_autoLogin").Text));
 
-            Operate(dlg, "admin", "btn_del", dcv.InitialPassword);
+            Operate(dlg, "admin", "btn_del", "pw9");
             Assert.Contains("不可以被删除", Ui.Answer(DialogResult.OK));
             Operate(dlg, "bob", "btn_del", "pw2");
             Ui.Answer(DialogResult.Yes);
             Ui.Answer(DialogResult.OK);
             Assert.Equal(new[] { "admin" }, Users(dlg));
+
+            // An account file that cannot be read is reported, not written over.
+            Ui.Do(() => dlg.Close());
+            File.Delete(dcv.CipherFileName);
+            dlg = ShowUserPwd();
+            Operate(dlg, null, "btn_add", "carol", "pw3", "pw3");
+            Assert.Contains("读取账号文件失败", Ui.Answer(DialogResult.OK));
+            Assert.False(File.Exists(dcv.CipherFileName));
             Ui.Do(() => dlg.Close());
         }
 
