@@ -120,8 +120,8 @@ namespace bravaTix
             }
             if(all != null) 
             {
-                // This clears the fragments of every sender, not only iped.
-                packetList.Clear();
+                // Only iped's fragments are dropped; other senders' keep waiting for the rest.
+                RemovePacketForCombined(iped.Address.ToString());
             }
             return all;
         }

@@ -38,6 +38,8 @@ namespace bravaTix.Tests
             Assert.True(packets.All(p => p.Length <= 1024 && p[1] == 2));
 
             UdpPacketHandle uph = new UdpPacketHandle();
+            // Another gateway's split reply, begun before this one and ended after it, is joined too.
+            uph.AddPacket(packets[0], "127.0.0.3", 10101);
             byte[] body = null;
             foreach (byte[] p in packets.AsEnumerable().Reverse())
             {
@@ -45,6 +47,8 @@ namespace bravaTix.Tests
                 if (state != null)
                     body = uph.CombinedReceivePackets(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 10101), state);
             }
+            int[] other = uph.AddPacket(packets[1], "127.0.0.3", 10101);
+            Assert.Equal(body, uph.CombinedReceivePackets(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 10101), other));
             Assert.Equal(new[] { "A2", "10" }, gph.ReceiveDataHandle(body, "127.0.0.2"));
             List<ZigbeeDeceiveMsg> list = gph.zigbeeDeceiveList.ToList();
             list.Sort();
