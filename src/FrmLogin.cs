@@ -52,6 +52,7 @@ namespace bravaTix
                     dcav.SaveUserNameToTempFile(tbx_user.Text);
                     DialogResult = DialogResult.OK;
                     Close();
+                    return;
                 }
             }
             lbl_errorMsg.Visible = true;

@@ -1661,7 +1661,7 @@ namespace bravaTix
                     else if (cbx_cp_keyboardType.Text == "38400") value1 = "29";
                     else if (cbx_cp_keyboardType.Text == "57600") value1 = "30";
                     else if (cbx_cp_keyboardType.Text == "115200") value1 = "31";
-                    else tbx_cp_channelValue1.Text = "27";//默认9600
+                    else value1 = "27";//默认9600
 
                     type = 3;
                 }

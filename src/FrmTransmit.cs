@@ -248,13 +248,12 @@ namespace bravaTix
             {
                 // 检查格式
                 string[] split = tbx_data.Text.Split(new char[] { ' ' });
-                // Every space-separated token must be exactly two characters, so "0A 1B" passes,
-                // while "0A1B", a leading or trailing space, or a double space produces a token of
-                // the wrong length and is rejected.
+                // Every space-separated token must be exactly two hex digits, so "0A 1B" passes,
+                // while "0A1B", "0G", a leading or trailing space, or a double space is rejected.
                 bool flag_geshi_ok = true;
                 foreach (string item in split)
                 {
-                    if (item.Length != 2)
+                    if (item.Length != 2 || dcav.StringHexToByteArray(item) == null)
                     {
                         flag_geshi_ok = false;
                         break;

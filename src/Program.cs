@@ -40,7 +40,7 @@ namespace bravaTix
             {
                 if(process.Id != current.Id)
                 {
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                         return process;
                 }
             }
